@@ -100,6 +100,9 @@ namespace OpenGL
             set { fovy = value; }
         }     
 
+        [DllImport(USER32)]
+        public static extern int GetDC(int hWnd);
+
         [DllImport(OPENGL)]
         public static extern bool wglMakeCurrent(int glDC, int glRC);
 
