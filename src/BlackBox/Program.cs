@@ -8,7 +8,7 @@ namespace BlackBox
         [STAThread]
         static void Main(string[] args)
         {
-            Application.Run(new Form());
+            Application.Run(new MainForm(args.Length > 0 ? args[0] : ""));
         }
     }
 }
