@@ -34,12 +34,18 @@ static double now(void)
     return ts.tv_sec + ts.tv_nsec / 1e9;
 }
 
+/* The link that points at the stream with this handle, or at the NULL that ends the list. */
+static Stream **link_to(DWORD handle)
+{
+    Stream **p = &streams;
+    while (*p && (*p)->handle != handle)
+        p = &(*p)->next;
+    return p;
+}
+
 static Stream *find(DWORD handle)
 {
-    Stream *s = streams;
-    while (s && s->handle != handle)
-        s = s->next;
-    return s;
+    return *link_to(handle);
 }
 
 static unsigned le(const unsigned char *p, int bytes)
@@ -60,9 +66,7 @@ BOOL BASS_Init(int device, DWORD freq, DWORD flags, void *win, DWORD guid)
 
 BOOL BASS_StreamFree(DWORD handle)
 {
-    Stream **p = &streams;
-    while (*p && (*p)->handle != handle)
-        p = &(*p)->next;
+    Stream **p = link_to(handle);
     if (!*p)
         return 0;
     Stream *s = *p;
