@@ -12,22 +12,22 @@ namespace Audio
 	{
         private const string BASSDLL = "bass.dll";
 
-		[DllImport("bass.dll")]
+		[DllImport(BASSDLL)]
 		public static extern Boolean BASS_Init( int device, uint freq, uint flag, IntPtr hParent, uint GUID);
 
-		[DllImport("bass.dll")]
+		[DllImport(BASSDLL)]
 		public static extern Boolean BASS_Free();
 		
-		[DllImport("bass.dll")]
+		[DllImport(BASSDLL)]
 		public static extern Boolean BASS_StreamFree(uint Channel);
 		
-		[DllImport("bass.dll")]
+		[DllImport(BASSDLL)]
         public static extern uint BASS_StreamCreateFile(Boolean mem, string file, uint offset, uint length, uint flags);
 		
-		[DllImport("bass.dll")]
+		[DllImport(BASSDLL)]
 		public static extern Boolean BASS_ChannelPlay(uint Channel, Boolean restart);
 		
-        [DllImport("bass.dll")]
+        [DllImport(BASSDLL)]
 		public static extern Boolean BASS_ChannelStop(uint Channel);
 
 
@@ -70,7 +70,7 @@ namespace Audio
         }
 
 
-		[DllImport("bass.dll")]
+		[DllImport(BASSDLL)]
 		public static extern uint BASS_ChannelGetLevel(uint Channel);
 
         static private uint level=0;
