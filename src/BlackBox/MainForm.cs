@@ -31,8 +31,8 @@ namespace BlackBox
             GL.SetupPixelFormat(dc);
             rc = GL.wglCreateContext(dc);
             GL.wglMakeCurrent(dc, rc);
-            GL.glEnable((uint)GL.GL_DEPTH_TEST);
-            GL.glShadeModel((uint)GL.GL_SMOOTH);
+            GL.glEnable(GL.GL_DEPTH_TEST);
+            GL.glShadeModel(GL.GL_SMOOTH);
             BASS.FileToPlay = fileToPlay;
             BASS.PlayStream(Handle);
             timer.Start();
@@ -49,18 +49,18 @@ namespace BlackBox
             double size = 0.3 + 0.7 * Math.Max(level & 0xFFFF, level >> 16) / 32768;
 
             GL.glViewport(0, 0, ClientSize.Width, ClientSize.Height);
-            GL.glMatrixMode((uint)GL.GL_PROJECTION);
+            GL.glMatrixMode(GL.GL_PROJECTION);
             GL.glLoadIdentity();
             GL.gluPerspective(GL.Fovy, (double)ClientSize.Width / Math.Max(1, ClientSize.Height), 1, 200);
-            GL.glMatrixMode((uint)GL.GL_MODELVIEW);
+            GL.glMatrixMode(GL.GL_MODELVIEW);
             GL.glLoadIdentity();
             // At a field of view of GL.Fovy degrees, this distance frames a shape of size 1.
             GL.gluLookAt(0, 0, 100, 0, 0, 0, 0, 1, 0);
-            GL.glClear((uint)(GL.GL_COLOR_BUFFER_BIT | GL.GL_DEPTH_BUFFER_BIT));
+            GL.glClear(GL.GL_COLOR_BUFFER_BIT | GL.GL_DEPTH_BUFFER_BIT);
 
             angle += 3;
             GL.glRotated(angle, 0, 0, 1);
-            GL.glBegin((uint)GL.GL_TRIANGLE_FAN);
+            GL.glBegin(GL.GL_TRIANGLE_FAN);
             GL.glColor3ub(255, 255, 255);
             GL.glVertex3d(0, 0, 0);
             for (int i = 0; i <= 10; i++)

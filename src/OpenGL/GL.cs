@@ -5,8 +5,8 @@ namespace OpenGL
 {
     /// <summary>
     /// Thin P/Invoke wrapper over opengl32, glu32 and GDI32. Device and rendering context handles
-    /// are passed as int. The GL constants are int while the imports take uint, so callers must
-    /// cast them.
+    /// are passed as int. The GL constants are int while the imports take uint; being constants,
+    /// they convert without a cast.
     /// </summary>
     internal class GL
     {
